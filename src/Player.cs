@@ -196,8 +196,8 @@ public class Player : MonoBehaviour
     {	
         if (gameOver==false) 
         {
-            AdmobMIRETRA._showBanner();
-            AdmobMIRETRA_Interstitial._showInterstitialImmediately();
+            AdmobVNTIS._showBanner();
+            AdmobVNTIS_Interstitial._showInterstitialImmediately();
 
             gameOver = true;                                     //for checking gameover if left as this bool is false 
             GUIManager.GuiInstance.gameOver.SetActive(true);		//for GameOver panel to show
