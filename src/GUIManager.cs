@@ -306,12 +306,12 @@ public class GUIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides every panel and schedules playGame for 3 seconds later. goTimer makes timer2 count.
+	/// Hides every panel and schedules Start_Game for 3 seconds later. goTimer makes timer2 count.
 	/// </summary>
 	public void example() {
 		Time.timeScale = 0;
 		goTimer = true;
-		Invoke ("playGame", 3);
+		Invoke ("Start_Game", 3);
 		mainMenu1 = false;
 
 		mainMenu.SetActive (false);
