@@ -83,8 +83,9 @@ namespace UnityEngine {
 		/// Scripts of an object that becomes active wake at once.
 		/// </summary>
 		public void SetActive (bool value) {
+			bool turnsOn = value && !activeSelf;
 			activeSelf = value;
-			if (value)
+			if (turnsOn)
 				Engine.Wake ();
 		}
 
