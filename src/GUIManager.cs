@@ -234,8 +234,8 @@ public class GUIManager : MonoBehaviour {
 		Debug.Log("Follow Camera");
 		
 		camIndex %= 3;
-		ChangeRandomCam(camIndex);
 		moveCam = true; 
+		ChangeRandomCam(camIndex);
 	}
 	
 	private int camIndex;
@@ -417,9 +417,10 @@ public class GUIManager : MonoBehaviour {
 		mainMenu1 = false;
 		pauseMenu.SetActive (false);
 		gamePanel.SetActive (true);
+		if(PlayerPrefs.GetInt("soundstate",0) == 0)
 		AudioManagerScript.AudioInstence.ResumeSound();
 		
-		AudioManagerScript.AudioInstence.backGroundMusic.mute = false;
+		AudioManagerScript.AudioInstence.backGroundMusic.mute = PlayerPrefs.GetInt("musicstate",0) == 1;
 		Time.timeScale = 1;
 	}
 	

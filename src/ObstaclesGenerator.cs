@@ -140,7 +140,7 @@ public class ObstaclesGenerator : MonoBehaviour {
 					// single Lane With Combo	
 					
 					GameObject obstacle1= randomallobstacles[Random.Range(21,24)];
-					GameObject obstacle2= randomallobstacles[Random.Range(0,8)];
+					GameObject obstacle2= randomallobstacles[Random.Range(0,7)];
 					
 					int randomNum1 = Random.Range(0,singleLaneObstaclePos.Length);
 					int randomNum2;

@@ -195,6 +195,11 @@ public class GameJobs {
 		Engine.Press (KeyCode.Escape);
 		Engine.Frame ();
 		Assert.True (gui.gamePanel.activeSelf && !audio.backGroundMusic.mute);
+		gui.musicBtnTap ();
+		gui.SoundBtnTap ();
+		gui.PauseInPlayingMode ();
+		gui.ResumeInPauseMode ();
+		Assert.True (audio.backGroundMusic.mute && audio.audioSources[0].mute);
 	}
 
 	[Fact]
@@ -302,7 +307,8 @@ public class GameJobs {
 		var view = gui.camFollow.transform;
 		gui.InGameCamChange ();
 		Assert.Equal (30, view.localEulerAngles.y);
-		Assert.Equal (-20, view.localPosition.x);
+		Assert.Equal (0, view.localPosition.x);
+		Engine.Frame ();
 		gui.InGameCamChange ();
 		Assert.Equal (-30, view.localEulerAngles.y);
 		Engine.Frame ();
@@ -311,7 +317,8 @@ public class GameJobs {
 		Assert.Equal (20, view.localPosition.x, 1);
 		gui.InGameCamChange ();
 		Assert.Equal (0, view.localEulerAngles.y);
-		Assert.Equal (0, view.localPosition.x);
+		Engine.Run (2.1f);
+		Assert.Equal (0, view.localPosition.x, 1);
 	}
 
 	[Fact]
@@ -347,6 +354,15 @@ public class GameJobs {
 			bool single = int.Parse (h.name.Substring (8)) is < 8 or > 20;
 			Assert.Equal (single ? 5 : 0, Math.Abs (h.transform.position.x));
 		}
+		var seen = new System.Collections.Generic.HashSet<string> ();
+		for (int i = 0; i < 1500; i++) {
+			Engine.Frame ();
+			foreach (var h in GameObject.FindGameObjectsWithTag ("hurdle")) {
+				seen.Add (h.name);
+				GameObject.Destroy (h);
+			}
+		}
+		Assert.DoesNotContain ("Obstacle7", seen);
 	}
 
 	[Fact]

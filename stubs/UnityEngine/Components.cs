@@ -91,7 +91,7 @@ namespace UnityEngine {
 		/// <summary>
 		/// The camera on the active object tagged MainCamera.
 		/// </summary>
-		public static Camera current {
+		public static Camera main {
 			get { return GameObject.FindGameObjectWithTag ("MainCamera")?.GetComponent<Camera> (); }
 		}
 	}
