@@ -157,7 +157,6 @@ public class GUIManager : MonoBehaviour {
 
 			showChampion();
 		}
-		score = score;
 		
 		scoreText.text = score.ToString("F0");
 

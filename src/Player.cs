@@ -215,16 +215,14 @@ public class Player : MonoBehaviour
     /// </summary>
     void DisableScript()
     {
-        GameObject[] gameObjects;
-        gameObjects = GameObject.FindGameObjectsWithTag("Player");
+        GameObject[] gameObjects = GameObject.FindGameObjectsWithTag("Player");
 
         foreach (GameObject player in gameObjects)
         {
             player.GetComponent<Player>().enabled = false;
         }
 
-        GameObject[] animatorObjects;
-        animatorObjects = GameObject.FindGameObjectsWithTag("animator");
+        GameObject[] animatorObjects = GameObject.FindGameObjectsWithTag("animator");
 
         foreach (GameObject anim in animatorObjects)
         {

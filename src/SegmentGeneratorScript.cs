@@ -31,7 +31,7 @@ public class SegmentGeneratorScript : MonoBehaviour
     {
         // Places a random prefab at the end marker of the last segment, which then becomes the new
         // last segment. segmentArray must not be empty, and each segment needs an end set.
-        leafGameObject = Instantiate(segmentArray[Random.Range(0, segmentArray.Length)], leafGameObject.gameObject.GetComponent<Segment>().end.transform.position, Quaternion.identity) as GameObject;
+        leafGameObject = Instantiate(segmentArray[Random.Range(0, segmentArray.Length)], leafGameObject.GetComponent<Segment>().end.transform.position, Quaternion.identity);
 
     }
 
