@@ -29,7 +29,7 @@ public class Player : MonoBehaviour
     private float timeMove;
     private int currentPos = 1;
     private bool gameOver;
-	private bool gameOverfalse;
+	private bool hurdleHit;
     private bool dontMove;
 
 
@@ -233,10 +233,10 @@ public class Player : MonoBehaviour
     // when collided with the obstacles
     void OnTriggerEnter(Collider coll)
     {
-        // gameOverfalse makes this block run only for the first hurdle hit.
-        if ((coll.gameObject.tag == "hurdle" || coll.gameObject.tag=="bridgehurdles") && gameOverfalse==false)
+        // hurdleHit makes this block run only for the first hurdle hit.
+        if ((coll.gameObject.tag == "hurdle" || coll.gameObject.tag=="bridgehurdles") && hurdleHit==false)
         {
-			gameOverfalse = true;				// for horseRun to inactive
+			hurdleHit = true;				// for horseRun to inactive
 			horseRun.SetActive (false);				//for showing horse raggdoll when hit but object remains in the scene and shows the horse visually
 			horsesaddleregdoll.SetActive (true);
 
