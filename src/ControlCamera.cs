@@ -4,10 +4,6 @@ public class ControlCamera : MonoBehaviour {
 
 
 
-	public ControlCamera()
-	{
-
-	}
 
 	// Use this for initialization
 	void Start () {

@@ -10,10 +10,6 @@ public class GrassGeneratorScript : MonoBehaviour {
 
 
 
-	public GrassGeneratorScript()
-	{ 
-
-	}
 
 	// Use this for initialization
 	void Start () {

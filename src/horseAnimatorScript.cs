@@ -4,10 +4,6 @@ public class horseAnimatorScript : MonoBehaviour {
 
 
 
-	public horseAnimatorScript()
-	{
-
-	}
 
 
 	// Use this for initialization
